@@ -63,8 +63,9 @@ namespace Microsoft.Moles.Framework.Services
 
         // Answers the call and returns true, or returns false to run the real code.
         private static bool Run(object instance, object[] args, MethodBase member, out object result) {
+            Detours byInstance = detours[member];
             Func<object, object[], object> detour;
-            if (detours[member].TryGetValue(instance, out detour) || detours[member].TryGetValue(allInstances, out detour)) {
+            if (byInstance.TryGetValue(instance, out detour) || byInstance.TryGetValue(allInstances, out detour)) {
                 result = detour(instance, args);
                 return true;
             }
