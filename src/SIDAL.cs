@@ -35,10 +35,9 @@ namespace SampleApp.DAL.Moles
                 return d0(p);
             // With no delegate set, the result comes from the instance behavior. That behavior may
             // supply a default value or throw, depending on which one is active.
-            IBehavior behavior = ((IBehaved)this).InstanceBehavior;
             // The name passed here is the full interface member name, which identifies the call to
             // the behavior.
-            return behavior.Result<SIDAL, global::SampleApp.Entity.Policy>(this, "SampleApp.DAL.IDAL.getInsursePersonPolicy");
+            return this.InstanceBehavior.Result<SIDAL, global::SampleApp.Entity.Policy>(this, "SampleApp.DAL.IDAL.getInsursePersonPolicy");
         }
         
         /// <summary>Sets the stub of IDAL.saveInsurePerson(Person p)</summary>
@@ -50,8 +49,7 @@ namespace SampleApp.DAL.Moles
                 return d1(p);
             // When no delegate is set, the bool result is decided by the instance or current
             // behavior rather than always being false.
-            IBehavior behavior = ((IBehaved)this).InstanceBehavior;
-            return behavior.Result<SIDAL, bool>(this, "SampleApp.DAL.IDAL.saveInsurePerson");
+            return this.InstanceBehavior.Result<SIDAL, bool>(this, "SampleApp.DAL.IDAL.saveInsurePerson");
         }
     }
 }
