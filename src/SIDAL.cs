@@ -30,9 +30,9 @@ namespace SampleApp.DAL.Moles
         SampleApp.Entity.Policy global::SampleApp.DAL.IDAL.getInsursePersonPolicy(SampleApp.Entity.Person p) {
             // The field is copied to a local first, so the null check and the call see the same
             // delegate even if the field is reassigned in between.
-            global::Microsoft.Moles.Framework.MolesDelegates.Func<SampleApp.Entity.Person, SampleApp.Entity.Policy> d0 = this.GetInsursePersonPolicyPerson;
-			if (d0 != null)
-                return d0(p);
+            global::Microsoft.Moles.Framework.MolesDelegates.Func<SampleApp.Entity.Person, SampleApp.Entity.Policy> getPolicy = this.GetInsursePersonPolicyPerson;
+            if (getPolicy != null)
+                return getPolicy(p);
             // With no delegate set, the result comes from the instance behavior. That behavior may
             // supply a default value or throw, depending on which one is active.
             // The name passed here is the full interface member name, which identifies the call to
@@ -44,9 +44,9 @@ namespace SampleApp.DAL.Moles
         bool global::SampleApp.DAL.IDAL.saveInsurePerson(SampleApp.Entity.Person p) {
             // The same single-read pattern as above keeps the null check and the invocation on one
             // delegate.
-            global::Microsoft.Moles.Framework.MolesDelegates.Func<SampleApp.Entity.Person, bool> d1 = this.SaveInsurePersonPerson;
-			if (d1 != null)
-                return d1(p);
+            global::Microsoft.Moles.Framework.MolesDelegates.Func<SampleApp.Entity.Person, bool> savePerson = this.SaveInsurePersonPerson;
+            if (savePerson != null)
+                return savePerson(p);
             // When no delegate is set, the bool result is decided by the instance or current
             // behavior rather than always being false.
             return this.InstanceBehavior.Result<SIDAL, bool>(this, "SampleApp.DAL.IDAL.saveInsurePerson");
