@@ -70,7 +70,7 @@ namespace SampleApp.DAL.Moles
             set {
                 // The null instance and empty parameter list select the parameterless constructor
                 // for every DAL, so the delegate runs in place of that constructor body.
-                MoleRuntime.SetMolePublicInstance(value, typeof(DAL), null, ".ctor", new Type[0]);
+                MoleRuntime.SetMolePublicInstance(value, typeof(DAL), null, ".ctor", Type.EmptyTypes);
             }
         }
         
